@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// No members; attaching it adds no behaviour.
+/// </summary>
+public class GameCenterBoot : MonoBehaviour {
+}
