@@ -70,14 +70,14 @@ public class BackgroundMusic : MonoBehaviour {
 		}
 	}
 	/// <summary>
-	/// Both callbacks only mute and never unmute, so once triggered, music stays at zero volume.
+	/// Music is muted while the application is paused or out of focus, and plays again on return.
 	/// </summary>
-	void OnApplicationPause  () {
-		muteOnPause = true;
+	void OnApplicationPause  (bool paused) {
+		muteOnPause = paused;
 	}
 		
-	void OnApplicationFocus ()  {
-		muteOnPause = true;
+	void OnApplicationFocus (bool focused)  {
+		muteOnPause = !focused;
 	}
 	void FixedUpdate () 
 	{	
