@@ -1,0 +1,112 @@
+using System.Collections.Generic;
+using UnityEngine;
+using Xunit;
+
+public class SettingsTests : Scene {
+	public SettingsTests() { BackgroundMusic.muteOnPause = false; }
+
+	static AudioClip Track(string n, float s = 1) { return new AudioClip { name = n, length = s }; }
+
+	// With an English and a German material.
+	static SheetWidget Sheet(string name) {
+		SheetWidget w = new GameObject(name).AddComponent<SheetWidget>();
+		w.pairings = new List<SheetWidget.Pairing> {
+			new SheetWidget.Pairing { language = SystemLanguage.English, material = new Material { name = "en" } },
+			new SheetWidget.Pairing { language = SystemLanguage.German, material = new Material { name = "de" } } };
+		return w;
+	}
+	static Mesh Quad(SheetWidget w) { return w.GetComponent<MeshFilter>().sharedMesh; }
+	static string Shown(SheetWidget w) { return w.renderer.sharedMaterials[0].name; }
+
+	static ChainMusic Chain(params AudioClip[] t) {
+		ChainMusic c = new GameObject("Music").AddComponent<ChainMusic>();
+		c.tracks = t;
+		return c;
+	}
+	static BackgroundMusic Bg(AudioClip c) {
+		BackgroundMusic m = new GameObject("BackgroundMusic").AddComponent<BackgroundMusic>();
+		m.musicForThisScene = c;
+		return m;
+	}
+	static void Loading() {
+		GameObject go = new GameObject("LoadingController");
+		LoadingController c = go.AddComponent<LoadingController>();
+		c.loadingText = go.AddComponent<GUIText>();
+		c.loadingTexture = go.AddComponent<GUITexture>();
+	}
+
+	[Fact]
+	public void SoundAndMusicButtonsTurnThemOff() {
+		SheetWidget sw = Sheet("Sound"), mw = Sheet("Music");
+		SoundButton sb = sw.gameObject.AddComponent<SoundButton>();
+		sb.button = sw;
+		sb.indexOn = 2;
+		sb.indexOff = 1;
+		MusicButton mb = mw.gameObject.AddComponent<MusicButton>();
+		mb.button = mw;
+		mb.indexOff = 1;
+		ChainMusic music = Chain(Track("song", 100));
+		AudioClip beep = Track("beep");
+		Host.Frame();
+		Assert.Equal(new Vector2(0, 0.875f), Quad(sw).uv[0]);
+		GameController.PlaySound(beep);
+		sw.gameObject.SendMessage("OnClick");
+		mw.gameObject.SendMessage("OnClick");
+		GameController.PlaySound(beep);
+		Host.Frame();
+		Assert.Equal(new[] { 1, 1 }, new[] { GameController.soundOnOff, PlayerPrefs.GetInt("soundOnOff") });
+		Assert.Equal(new[] { 0.5f, 0.5f }, new[] { Quad(sw).uv[0].x, Quad(mw).uv[0].x });
+		Assert.False(music.musicOn);
+		Assert.Equal(0f, music.GetComponent<AudioSource>().volume);
+		Assert.Equal(new[] { music.tracks[0], beep }, Host.played);
+	}
+
+	[Fact]
+	public void ChainMusicIsOneAcrossLoadsAndPlaysItsTracksInTurn() {
+		AudioClip a = Track("a", 0.1f), b = Track("b", 0.1f);
+		ChainMusic music = Chain(a, b), copy = null;
+		AudioSource src = music.GetComponent<AudioSource>();
+		Loading();
+		Host.onLoadLevel = n => { copy = Chain(b); Loading(); };
+		Host.Frame(14);
+		Assert.Equal(new[] { a, b, a }, Host.played);
+		Host.Pause(true);
+		Host.Frame();
+		Assert.Equal(0f, src.volume);
+		Application.LoadLevel("next");
+		Host.Frame(2);
+		Assert.True(copy == null && music && ChainMusic.instance == music);
+		Assert.False(music.suppress);
+		Assert.Equal(1f, src.volume);
+	}
+
+	[Fact]
+	public void BackgroundMusicHandsOverCrossFadesAndMutesWhilePaused() {
+		AudioClip a = Track("a"), b = Track("b");
+		BackgroundMusic first = Bg(a), next = null;
+		Host.onLoadLevel = n => next = Bg(b);
+		PlayerPrefs.SetInt("soundOnOff", 1);
+		Host.Frame(2);
+		Assert.Equal(1, GameController.soundOnOff);
+		AudioSource sa = first.GetComponentInChildren<AudioSource>();
+		System.Func<System.Action, float> after = e => { e(); Host.Frame(); return sa.volume; };
+		Assert.Equal(new[] { 0f, 0.7f, 0f, 0.7f }, new[] { after(() => Host.Pause(true)),
+			after(() => Host.Pause(false)), after(() => Host.Focus(false)), after(() => Host.Focus(true)) });
+
+		Application.LoadLevel("b");
+		Host.Frame(39);
+		AudioSource[] s = first.GetComponentsInChildren<AudioSource>();
+		Assert.True(first && next == null && s[1].clip == b);
+		Assert.InRange(s[0].volume, 0.34f, 0.36f);
+		Assert.InRange(s[1].volume, 0.34f, 0.36f);
+		Host.Frame(38);
+		Assert.True(sa == null);
+		Assert.Equal(0.7f, s[1].volume);
+
+		PlayerPrefs.SetInt("musicOnOff", 1);
+		Application.LoadLevel("b");
+		Host.Frame(2);
+		Assert.Equal(0f, s[1].volume);
+		Assert.Equal(new[] { a, b }, Host.played);
+	}
+}
