@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
+using L = UnityEngine.SystemLanguage;
 
 public class SettingsTests : Scene {
 	public SettingsTests() { BackgroundMusic.muteOnPause = false; }
@@ -11,8 +12,8 @@ public class SettingsTests : Scene {
 	static SheetWidget Sheet(string name) {
 		SheetWidget w = new GameObject(name).AddComponent<SheetWidget>();
 		w.pairings = new List<SheetWidget.Pairing> {
-			new SheetWidget.Pairing { language = SystemLanguage.English, material = new Material { name = "en" } },
-			new SheetWidget.Pairing { language = SystemLanguage.German, material = new Material { name = "de" } } };
+			new SheetWidget.Pairing { language = L.English, material = new Material { name = "en" } },
+			new SheetWidget.Pairing { language = L.German, material = new Material { name = "de" } } };
 		return w;
 	}
 	static Mesh Quad(SheetWidget w) { return w.GetComponent<MeshFilter>().sharedMesh; }
@@ -33,6 +34,21 @@ public class SettingsTests : Scene {
 		LoadingController c = go.AddComponent<LoadingController>();
 		c.loadingText = go.AddComponent<GUIText>();
 		c.loadingTexture = go.AddComponent<GUITexture>();
+	}
+	static LanguageManager Manager(L first, params L[] more) {
+		LanguageManager m = new GameObject("LanguageManager").AddComponent<LanguageManager>();
+		m.defaultLanguage = first;
+		m.validLanguages = new List<L>(more) { first };
+		return m;
+	}
+	// The levels menu.
+	static LanguageSelector Menu() {
+		Manager(L.English, L.German, L.French, L.Polish, L.Japanese, L.Korean);
+		Loading();
+		Sheet("Sign");
+		LanguageSelector s = new GameObject("Selector").AddComponent<LanguageSelector>();
+		s.languagesContainer = new GameObject("List");
+		return s;
 	}
 
 	[Fact]
@@ -59,6 +75,21 @@ public class SettingsTests : Scene {
 		Assert.False(music.musicOn);
 		Assert.Equal(0f, music.GetComponent<AudioSource>().volume);
 		Assert.Equal(new[] { music.tracks[0], beep }, Host.played);
+	}
+
+	[Fact]
+	public void ChosenLanguageShowsAfterTheReload() {
+		Application.loadedLevelName = "levels";
+		Host.onLoadLevel = n => Menu();
+		LanguageSelector s = Menu();
+		Host.Frame();
+		LanguageManager m = LanguageManager.instance;
+		s.SwitchToGer();
+		Host.Frame(2);
+		Assert.True(s == null && m && LanguageManager.instance == m);
+		Assert.Equal("levels", Application.loadedLevelName);
+		Assert.Equal((int)L.German, PlayerPrefs.GetInt("selectedLanguage"));
+		Assert.Equal("de", Shown((SheetWidget)Object.FindObjectOfType(typeof(SheetWidget))));
 	}
 
 	[Fact]
@@ -108,5 +139,59 @@ public class SettingsTests : Scene {
 		Host.Frame(2);
 		Assert.Equal(0f, s[1].volume);
 		Assert.Equal(new[] { a, b }, Host.played);
+	}
+
+	[Fact]
+	public void ManagerKeepsOneValidLanguageAndStoresIt() {
+		PlayerPrefs.SetInt("selectedLanguage", (int)L.Korean);
+		LanguageManager m = Manager(L.German, L.French), copy = Manager(L.English);
+		Host.Frame();
+		Assert.True(copy == null && LanguageManager.instance == m);
+		m.currentLanguage = L.English;
+		Assert.Equal(L.German, m.currentLanguage);
+		Assert.Equal((int)L.Korean, PlayerPrefs.GetInt("selectedLanguage"));
+		m.currentLanguage = L.French;
+		Assert.Equal((int)L.French, PlayerPrefs.GetInt("selectedLanguage"));
+		Object.DestroyImmediate(m.gameObject);
+		m = Manager(L.German, L.French);
+		Host.Frame();
+		Assert.Equal(L.French, m.currentLanguage);
+	}
+
+	[Fact]
+	public void SelectorTogglesItsListAndSwitchesEachLanguage() {
+		LanguageSelector s = Menu();
+		GameObject list = s.languagesContainer, item = Child("Item", list);
+		bool[] shown = new bool[3];
+		for (int i = 0; i < 3; i++) {
+			Host.Frame();
+			shown[i] = list.active && item.active;
+			s.ToggleLanguagesList();
+		}
+		Assert.Equal(new[] { false, true, false }, shown);
+		foreach (var (n, l) in new[] { ("Kor", L.Korean), ("Jp", L.Japanese), ("Pl", L.Polish), ("Fr", L.French), ("Ger", L.German), ("Eng", L.English) }) {
+			s.gameObject.SendMessage("SwitchTo" + n);
+			Assert.Equal(l, LanguageManager.instance.currentLanguage);
+		}
+	}
+
+	[Fact]
+	public void SheetShowsItsCellInTheLanguageMaterial() {
+		LanguageManager m = Manager(L.Korean, L.German);
+		SheetWidget w = Sheet("Sign");
+		w.index = 5;
+		Host.Frame();
+		// Cell 5 of the 2 x 8 sheet is column 1, row 2; the quad is 1 wide and 0.25 high.
+		Mesh q = Quad(w);
+		Assert.Equal(new[] { new Vector3(-0.5f, 0.125f, 0), new Vector3(0.5f, -0.125f, 0) }, new[] { q.vertices[0], q.vertices[2] });
+		Assert.Equal(new[] { new Vector2(0.5f, 0.75f), new Vector2(1, 0.625f) }, new[] { q.uv[0], q.uv[2] });
+		Assert.Equal("en", Shown(w));
+		m.currentLanguage = L.German;
+		w.pivot = SheetWidget.Pivot.UpperLeft;
+		w.Revise();
+		Host.Frame();
+		Assert.Equal("de", Shown(w));
+		q = Quad(w);
+		Assert.Equal(new[] { Vector3.zero, new Vector3(1, -0.25f, 0) }, new[] { q.vertices[0], q.vertices[2] });
 	}
 }
