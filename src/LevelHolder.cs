@@ -159,9 +159,8 @@ public class LevelHolder : MonoBehaviour {
 		if(Input.GetMouseButtonDown(0)){ 
 			Ray ray = orthoCamera.ScreenPointToRay(Input.mousePosition);
 			RaycastHit hit;
-			// Only selectable when the unlock flag is set; the star requirement is not checked
-			// here.
-			if(Physics.Raycast(ray,out hit) && hit.collider == gameObject.collider && unlocked){
+			// Only selectable when shown open: unlocked and the star requirement met.
+			if(Physics.Raycast(ray,out hit) && hit.collider == gameObject.collider && unlocked && neededAluminium <= LevelsController.sumOfAluminium){
 				selectedLevel = this;
 			}
 		}
