@@ -37,7 +37,7 @@ namespace UnityEngine {
 			return found;
 		}
 
-		// One fixed step: gravity and motion, axis by axis with push-out, then contact messages.
+		// One fixed step: gravity, forces and motion, axis by axis with push-out, then contact messages.
 		internal static void Step() {
 			float dt = Time.deltaTime;
 			List<Collider> colliders = Colliders();
@@ -47,6 +47,8 @@ namespace UnityEngine {
 					continue;
 				if (body.useGravity)
 					body.velocity += gravity * dt;
+				body.velocity += body.force * dt;
+				body.force = Vector3.zero;
 				for (int axis = 1; axis < 4; axis++)
 					Move(body, colliders, axis % 3, dt);
 			}
@@ -180,9 +182,10 @@ namespace UnityEngine {
 	public class Rigidbody : Component {
 		public Vector3 velocity;
 		public bool useGravity = true;
+		internal Vector3 force;
 
-		// Mass 1, a force over one fixed step.
-		public void AddForce(Vector3 force) { velocity += force * Time.deltaTime; }
+		// Mass 1; forces add up and act over the next fixed step, as in the engine.
+		public void AddForce(Vector3 force) { this.force += force; }
 		// Pushes away from the position, weaker with distance, nothing beyond the radius.
 		public void AddExplosionForce(float explosionForce, Vector3 explosionPosition, float explosionRadius) {
 			Vector3 away = transform.position - explosionPosition;
