@@ -5,8 +5,8 @@ public class PlatformSettings : MonoBehaviour {
 	public AndroidPlatforms androidPlatform;
 	public static AndroidPlatforms globalAndroidPlatform;
 	// Use this for initialization
-	void Start () {
-		// Copied to a static in Start, so readers in their own Start may run before it.
+	void Awake () {
+		// Copied to a static in Awake, so readers in their own Start see it.
 		globalAndroidPlatform = androidPlatform;
 	}
 	
