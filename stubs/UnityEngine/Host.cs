@@ -100,7 +100,7 @@ namespace UnityEngine {
 			Screen.height = 768;
 			PlayerPrefs.ints.Clear();
 			Physics.gravity = new Vector3(0, -9.81f, 0);
-			Physics.Step();
+			Physics.Step(); // with no objects left, it forgets the contacts
 			Application.loadedLevelName = "";
 			Application.platform = RuntimePlatform.LinuxPlayer;
 			Application.targetFrameRate = -1;
