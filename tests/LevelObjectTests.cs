@@ -134,11 +134,7 @@ public class LevelObjectTests : Scene {
 
 	[Fact]
 	public void WarpsOnEntryAndUnlocksAfterRunner30() {
-		GameObject loading = new GameObject("LoadingController");
-		LoadingController c = loading.AddComponent<LoadingController>();
-		c.loadingText = loading.AddComponent<GUIText>();
-		c.loadingTexture = loading.AddComponent<GUITexture>();
-		loading.AddComponent<UnlockLevelOnPatch>();
+		Loader().gameObject.AddComponent<UnlockLevelOnPatch>();
 		Runner(0, 5);
 		On<InteractionObject>("Warp", 0, 5).sceneToGoName = "room";
 		Host.Frame();

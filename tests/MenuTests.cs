@@ -17,14 +17,6 @@ public class MenuTests : Scene {
 		Host.onLoadLevel = n => loader = Loader();
 	}
 
-	static LoadingController Loader() {
-		GameObject go = new GameObject("LoadingController");
-		LoadingController l = go.AddComponent<LoadingController>();
-		(l.loadingText = go.AddComponent<GUIText>()).enabled = false;
-		(l.loadingTexture = go.AddComponent<GUITexture>()).enabled = false;
-		return l;
-	}
-
 	// Aims the camera at x, y and sets button 0 for one frame.
 	void Press(float x, float y, bool down) {
 		cam.transform.position = new Vector3(x, y, -10);

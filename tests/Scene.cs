@@ -36,6 +36,15 @@ public abstract class Scene {
 
 	protected static GameObject Prefab(string name) { return Host.Prefab(new GameObject(name)); }
 
+	// The LoadingController that LoadingController.LoadLevel finds by name, its loading screen off.
+	protected static LoadingController Loader() {
+		GameObject go = new GameObject("LoadingController");
+		LoadingController l = go.AddComponent<LoadingController>();
+		(l.loadingText = go.AddComponent<GUIText>()).enabled = false;
+		(l.loadingTexture = go.AddComponent<GUITexture>()).enabled = false;
+		return l;
+	}
+
 	// A floor of blocks with its top at 0 from x to x + length.
 	protected static void Floor(float x, float length) { Box("Block", x + length / 2, -0.5f, length); }
 

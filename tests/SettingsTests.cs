@@ -29,12 +29,6 @@ public class SettingsTests : Scene {
 		m.musicForThisScene = c;
 		return m;
 	}
-	static void Loading() {
-		GameObject go = new GameObject("LoadingController");
-		LoadingController c = go.AddComponent<LoadingController>();
-		c.loadingText = go.AddComponent<GUIText>();
-		c.loadingTexture = go.AddComponent<GUITexture>();
-	}
 	static LanguageManager Manager(L first, params L[] more) {
 		LanguageManager m = new GameObject("LanguageManager").AddComponent<LanguageManager>();
 		m.defaultLanguage = first;
@@ -44,7 +38,7 @@ public class SettingsTests : Scene {
 	// The levels menu.
 	static LanguageSelector Menu() {
 		Manager(L.English, L.German, L.French, L.Polish, L.Japanese, L.Korean);
-		Loading();
+		Loader();
 		Sheet("Sign");
 		LanguageSelector s = new GameObject("Selector").AddComponent<LanguageSelector>();
 		s.languagesContainer = new GameObject("List");
@@ -97,8 +91,8 @@ public class SettingsTests : Scene {
 		AudioClip a = Track("a", 0.1f), b = Track("b", 0.1f);
 		ChainMusic music = Chain(a, b), copy = null;
 		AudioSource src = music.GetComponent<AudioSource>();
-		Loading();
-		Host.onLoadLevel = n => { copy = Chain(b); Loading(); };
+		Loader();
+		Host.onLoadLevel = n => { copy = Chain(b); Loader(); };
 		Host.Frame(14);
 		Assert.Equal(new[] { a, b, a }, Host.played);
 		Host.Pause(true);
