@@ -39,10 +39,8 @@ namespace UnityEngine {
 			Input.Latch();
 			Time.time += Time.deltaTime;
 			foreach (MonoBehaviour script in Scripts())
-				if (Runs(script) && !script.started) {
-					script.started = true;
-					Call(script, "Start", null);
-				}
+				if (Runs(script))
+					Begin(script);
 			Broadcast("FixedUpdate");
 			Physics.Step();
 			Broadcast("Update");
@@ -133,12 +131,16 @@ namespace UnityEngine {
 		static void Broadcast(string message, object value = null) {
 			foreach (MonoBehaviour script in Scripts())
 				if (Runs(script)) {
-					if (!script.started) {
-						script.started = true;
-						Call(script, "Start", null);
-					}
+					Begin(script);
 					Call(script, message, value);
 				}
+		}
+		// Start, once, before a script's first other message.
+		static void Begin(MonoBehaviour script) {
+			if (!script.started) {
+				script.started = true;
+				Call(script, "Start", null);
+			}
 		}
 
 		internal static MethodInfo Method(Type type, string name) {

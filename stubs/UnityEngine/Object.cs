@@ -46,9 +46,11 @@ namespace UnityEngine {
 			go.transform.root.gameObject.kept = true;
 		}
 		public static Object FindObjectOfType(Type type) {
-			foreach (GameObject go in Host.objects.ToArray())
-				if (Host.Live(go) && go.GetComponent(type) != null)
-					return go.GetComponent(type);
+			foreach (GameObject go in Host.objects.ToArray()) {
+				Component found = Host.Live(go) ? go.GetComponent(type) : null;
+				if (found != null)
+					return found;
+			}
 			return null;
 		}
 	}
