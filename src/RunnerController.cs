@@ -868,10 +868,9 @@ public class RunnerController : MonoBehaviour
 								boostedRight = false;
 							
 								
-								// Both slider branches use the pre-flip leftXmod, so the launch
-								// goes back along the old running direction. For example, facing
-								// Right gives (15, 15). direction itself is set by the branch.
-								rigidbody.velocity = new Vector3(15f*leftXmod,15,0);
+								// Each slider branch launches away from its slider: (15, 15)
+								// from a slider behind, (-15, 15) from one ahead.
+								rigidbody.velocity = new Vector3(15f,15,0);
 								isOnRotateCounter = 0;
 								swipeUp = false;
 								swipeRight = false;
@@ -901,7 +900,7 @@ public class RunnerController : MonoBehaviour
 								
 								rotatorObject = null;
 								
-								rigidbody.velocity = new Vector3(15f*leftXmod,15,0);
+								rigidbody.velocity = new Vector3(-15f,15,0);
 								isOnRotateCounter = 0;
 								doubleJumped = false;
 								boostedLeft = false;

@@ -97,11 +97,20 @@ public class LevelObjectTests : Scene {
 		Host.Frame(30);
 		Assert.Equal(0.2f, P(r).x, 3);
 		Assert.Equal(-10 - 33 * 0.02f, V(r).y, 3);
-		// A tap slings it up at 15 and turns it.
+		// A tap slings it up at 15 and turns it, away from the slider.
 		Host.mouseButton = true;
 		Host.Frame();
 		Assert.Equal(15 - 33 * 0.02f, V(r).y, 3);
 		Assert.Equal(Dir.Left, r.direction);
+		Host.Frame(10);
+		Assert.True(P(r).x < -2);
+		// And the other way, from a slider behind it.
+		Host.mouseButton = false;
+		r.transform.position = new Vector3(2.9f, 5, 0);
+		Host.Frame(30);
+		Host.mouseButton = true;
+		Host.Frame(11);
+		Assert.True(r.direction == Dir.Right && P(r).x > 4);
 	}
 
 	[Fact]
