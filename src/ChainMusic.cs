@@ -7,7 +7,14 @@ using UnityEngine;
 public class ChainMusic : MonoBehaviour {
 	public static ChainMusic instance;
 	public AudioClip[] tracks;
-	public bool musicOn = true;
+	// The stored music switch: GameController.musicOnOff, where 0 means on.
+	public bool musicOn {
+		get { return GameController.musicOnOff == 0; }
+		set {
+			GameController.musicOnOff = value ? 0 : 1;
+			PlayerPrefs.SetInt("musicOnOff", GameController.musicOnOff);
+		}
+	}
 	public bool suppress;
 	AudioSource source;
 	int nextTrack;

@@ -56,6 +56,7 @@ public class SettingsTests : Scene {
 		mb.button = mw;
 		mb.indexOff = 1;
 		ChainMusic music = Chain(Track("song", 100));
+		BackgroundMusic bg = Bg(Track("theme"));
 		AudioClip beep = Track("beep");
 		Host.Frame();
 		Assert.Equal(new Vector2(0, 0.875f), Quad(sw).uv[0]);
@@ -67,8 +68,9 @@ public class SettingsTests : Scene {
 		Assert.Equal(new[] { 1, 1 }, new[] { GameController.soundOnOff, PlayerPrefs.GetInt("soundOnOff") });
 		Assert.Equal(new[] { 0.5f, 0.5f }, new[] { Quad(sw).uv[0].x, Quad(mw).uv[0].x });
 		Assert.False(music.musicOn);
-		Assert.Equal(0f, music.GetComponent<AudioSource>().volume);
-		Assert.Equal(new[] { music.tracks[0], beep }, Host.played);
+		Assert.Equal(1, PlayerPrefs.GetInt("musicOnOff"));
+		Assert.Equal(new[] { 0f, 0f }, new[] { music.GetComponent<AudioSource>().volume, bg.GetComponentInChildren<AudioSource>().volume });
+		Assert.Equal(new[] { bg.musicForThisScene, music.tracks[0], beep }, Host.played);
 	}
 
 	[Fact]
