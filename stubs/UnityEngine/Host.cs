@@ -41,8 +41,11 @@ namespace UnityEngine {
 			foreach (MonoBehaviour script in Scripts())
 				if (Runs(script))
 					Begin(script);
-			Broadcast("FixedUpdate");
-			Physics.Step();
+			// While time stands still no fixed step is played.
+			if (Time.timeScale > 0f) {
+				Broadcast("FixedUpdate");
+				Physics.Step();
+			}
 			Broadcast("Update");
 			foreach (Routine routine in routines.ToArray())
 				if (!Runs(routine.owner))
