@@ -25,6 +25,16 @@ public class GameController : MonoBehaviour {
 		public const int dead = 2;
 	}
 
+	void Start () {
+		// A lesson left open by a level load does not hold this scene.
+		isTutorialVisible = false;
+	}
+
+	// A lesson on screen holds the game until its move is made.
+	void Update () {
+		Time.timeScale = isTutorialVisible ? 0f : 1f;
+	}
+
 	/// <summary>
 	/// Plays the clip once while sound is on; the holder survives a level load and is removed
 	/// after the clip's length.

@@ -14,9 +14,6 @@ public class LevelObjectTests : Scene {
 		return mine;
 	}
 
-	static Vector3 V(Component c) { return c.rigidbody.velocity; }
-	static Vector3 P(Component c) { return c.transform.position; }
-
 	[Fact]
 	public void PicksABarSpringsUpAndDiesByAMine() {
 		Floor(-5, 80);

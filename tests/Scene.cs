@@ -34,6 +34,9 @@ public abstract class Scene {
 		return go;
 	}
 
+	protected static Vector3 V(Component c) { return c.rigidbody.velocity; }
+	protected static Vector3 P(Component c) { return c.transform.position; }
+
 	protected static GameObject Prefab(string name) { return Host.Prefab(new GameObject(name)); }
 
 	// The LoadingController that LoadingController.LoadLevel finds by name, its loading screen off.

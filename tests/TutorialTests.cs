@@ -4,7 +4,11 @@ using Act = TutorialEvent.RequiredActions;
 using Skip = TutorialCollider.IgnoredOnAction;
 
 public class TutorialTests : Scene {
-	public TutorialTests() { TutorialCollider.shownTutorials = new bool[10]; }
+	// A level holds the GameController.
+	public TutorialTests() {
+		TutorialCollider.shownTutorials = new bool[10];
+		new GameObject("GameController").AddComponent<GameController>();
+	}
 
 	static bool Shown { get { return GameController.isTutorialVisible; } }
 
@@ -33,16 +37,22 @@ public class TutorialTests : Scene {
 		TutorialCollider spot = Spot(e, 3, 1, 0, Skip.none);
 		Host.Frame(9);
 		Assert.True(e.tutorialMenu.active && Shown && spot == null);
+		// The game is held while the lesson is up.
+		Vector3 held = P(r);
 		Host.axes["Vertical"] = -1;
-		Host.Frame(2);
+		Host.Frame(20);
 		Assert.True(Shown);
+		Assert.Equal(held, P(r));
 		Host.axes["Vertical"] = 1;
 		Host.Frame(2);
 		Assert.True(e == null && !e.tutorialMenu.active && !Shown);
+		// Then the runner makes that jump, the key released.
+		Host.axes["Vertical"] = 0;
+		Host.Frame(3);
+		Assert.True(V(r).y > 10 && P(r).y > held.y);
 
 		// A tap lesson closes on a press and release, and opens a bounce window.
 		e = Lesson(r, Act.Tap);
-		Host.axes["Vertical"] = 0;
 		Host.Frame();
 		e.RunEvent();
 		Host.mouseButton = true;
