@@ -8,6 +8,12 @@ public class ScrollingList : MonoBehaviour {
 		startPositionY = transform.position.y;
 	}
 	
+	// Takes the press point also on frames where no fixed step runs.
+	void Update () {
+		if(Input.GetMouseButtonDown(0))
+			dragStartY = Input.mousePosition.y;
+	}
+	
 	void FixedUpdate () {
 		
 		if(Input.GetMouseButtonDown(0))

@@ -139,6 +139,12 @@ public class SceneryTests : Scene {
 		Drag(0, -5000, 30);
 		Near(0, 2, 0, list.position);
 		Near(0, 0.9f, -1, text.position);
+		// Pressed on frames with no fixed step: the list holds still while the finger does.
+		Time.timeScale = 0f;
+		Drag(100, 100, 0);
+		Time.timeScale = 1f;
+		Host.Frame(10);
+		Near(0, 2, 0, list.position);
 	}
 
 	[Fact]
