@@ -3,6 +3,7 @@ using System.Collections.Generic;
 
 public class SheetWidget : MonoBehaviour {
 	private SystemLanguage selectedLanguage;
+	private Mesh mesh; // made once and refilled by each Revise
 
 	[System.Serializable]
 	public class Pairing {
@@ -111,7 +112,8 @@ public class SheetWidget : MonoBehaviour {
 		if (filter == null)
 			filter = gameObject.AddComponent<MeshFilter>();
 		
-		var mesh = new Mesh();
+		if (mesh == null)
+			mesh = new Mesh();
 		filter.sharedMesh = mesh;
 
 		mesh.vertices = vertices;
