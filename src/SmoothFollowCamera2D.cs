@@ -74,7 +74,7 @@ public class SmoothFollowCamera2D : MonoBehaviour
 			newPositionZ = -16;
 		
 		// During the animation state the depth eases to -12, overriding the aspect choice.
-		if(GameController.gameState==1)//ANIMATION
+		if(GameController.gameState==GameController.GameState.animation)
 			newPositionZ = Mathf.SmoothDamp(thisTransform.position.z, -12, ref velocity.z, smoothTime);
 		
 		thisTransform.position = new Vector3(newPosition2, newPosition1, newPositionZ);
