@@ -63,8 +63,8 @@ public class SmoothFollowCamera2D : MonoBehaviour
 				offsetY = -1;
 		}
 		
-		float newPosition1 = Mathf.SmoothDamp(thisTransform.position.y, target.position.y+4+offsetY, ref velocity.y, smoothTime);
-		float newPosition2 = Mathf.SmoothDamp(thisTransform.position.x, target.position.x+offsetX, ref velocity.x, smoothTime);
+		float newPositionY = Mathf.SmoothDamp(thisTransform.position.y, target.position.y+4+offsetY, ref velocity.y, smoothTime);
+		float newPositionX = Mathf.SmoothDamp(thisTransform.position.x, target.position.x+offsetX, ref velocity.x, smoothTime);
 		
 		float newPositionZ = -20;
 		
@@ -77,7 +77,7 @@ public class SmoothFollowCamera2D : MonoBehaviour
 		if(GameController.gameState==GameController.GameState.animation)
 			newPositionZ = Mathf.SmoothDamp(thisTransform.position.z, -12, ref velocity.z, smoothTime);
 		
-		thisTransform.position = new Vector3(newPosition2, newPosition1, newPositionZ);
+		thisTransform.position = new Vector3(newPositionX, newPositionY, newPositionZ);
 		}
 		
 		}
