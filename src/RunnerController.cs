@@ -657,7 +657,7 @@ public class RunnerController : MonoBehaviour
 					isOnRotateCounter = 0;
 					swipeUp = false;
 					alreadySwiped = true;
-					GameObject clone = (GameObject) Instantiate(jetpackParticle, dustParticle.transform.position, dustParticle.transform.rotation);
+					Instantiate(jetpackParticle, dustParticle.transform.position, dustParticle.transform.rotation);
 
 					doubleJumped = false;
 					boostedLeft = false;
@@ -686,7 +686,7 @@ public class RunnerController : MonoBehaviour
 				else if(hitforwardGrab.collider.tag == "Block" && bounceTime <= Time.time && direction == Directions.Right  )
 				{
 					isDead = true;
-					GameObject clone = (GameObject) Instantiate(jetpackParticle, dustParticle.transform.position, dustParticle.transform.rotation);
+					Instantiate(jetpackParticle, dustParticle.transform.position, dustParticle.transform.rotation);
 					
 				}
 			}
@@ -706,7 +706,7 @@ public class RunnerController : MonoBehaviour
 					rotatorObject = null;
 					direction = Directions.Right;
 					bounceTime = 0;
-					GameObject clone = (GameObject) Instantiate(jetpackParticle, dustParticle.transform.position, dustParticle.transform.rotation);
+					Instantiate(jetpackParticle, dustParticle.transform.position, dustParticle.transform.rotation);
 					
 					rigidbody.velocity = new Vector3(15,15*gravityModifierForJump,0);
 					isOnRotateCounter = 0;
@@ -737,7 +737,7 @@ public class RunnerController : MonoBehaviour
 				else if(hitbackGrab.collider.tag == "Block" && bounceTime <= Time.time && direction == Directions.Left && foundBackGrabUp)
 				{
 					isDead = true;
-					GameObject clone = (GameObject) Instantiate(jetpackParticle, dustParticle.transform.position, dustParticle.transform.rotation);
+					Instantiate(jetpackParticle, dustParticle.transform.position, dustParticle.transform.rotation);
 				}
 			}
 
@@ -1156,7 +1156,7 @@ public class RunnerController : MonoBehaviour
 					{
 						GameController.PlaySound(doubleJumpSound);
 						animatedObject.animation.Play("Running");
-						GameObject clone = (GameObject) Instantiate(jetpackParticle, transform.position, transform.rotation);
+						Instantiate(jetpackParticle, transform.position, transform.rotation);
 					}
 					doubleJumped = true;
 				}
@@ -1210,7 +1210,7 @@ public class RunnerController : MonoBehaviour
 					if(rigidbody.velocity.y > -10)
 					{
 						GameController.PlaySound(doubleJumpSound);
-						GameObject clone = (GameObject) Instantiate(diveParticle, transform.position, transform.rotation);
+						Instantiate(diveParticle, transform.position, transform.rotation);
 						animatedObject.animation.Play("jumpDown");
 						rigidbody.velocity = new Vector3(rigidbody.velocity.x, -15, 0);
 					}
