@@ -153,7 +153,7 @@ public class LevelsController : MonoBehaviour {
 					SetActiveCity();
 				}
 				//refernces to goback 
-				if(hit.collider == backButton.gameObject.collider){
+				if(hit.collider == backButton.collider){
 					LoadingController.LoadLevel("room");
 				}
 			}

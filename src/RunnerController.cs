@@ -471,7 +471,7 @@ public class RunnerController : MonoBehaviour
 					GameController.PlaySound(flySound);
 
 					GameObject clone = (GameObject) Instantiate(endLevelAnimationPrefab, transform.position, transform.rotation);
-					endLevelAnimation = clone.gameObject.GetComponentInChildren<Animation>().gameObject;
+					endLevelAnimation = clone.GetComponentInChildren<Animation>().gameObject;
 					
 				}
 				else
@@ -1295,7 +1295,7 @@ public class RunnerController : MonoBehaviour
 			
 			//update animations
 			
-			if(UnityEngine.Input.GetMouseButtonUp(0))
+			if(Input.GetMouseButtonUp(0))
 			{
 				isStartJumping = false;
 				jumpTime = 100;
@@ -1423,7 +1423,7 @@ public class RunnerController : MonoBehaviour
 				// runs.
 				Destroy(gameObject);
 				
-				Camera.mainCamera.GetComponent<SmoothFollowCamera2D>().target = clone.transform.GetChild(0).transform;
+				Camera.mainCamera.GetComponent<SmoothFollowCamera2D>().target = clone.transform.GetChild(0);
 			}
 			//end ragdoll
 		}

@@ -53,7 +53,7 @@ public class TutorialArrowMove : MonoBehaviour {
 		{
 			counter =0;
 			if(actualHand!=null){
-			Destroy(actualTrail.gameObject);
+			Destroy(actualTrail);
 			actualTrail = (GameObject)Instantiate(trailPrefab,actualHand.transform.position,actualHand.transform.rotation);
 			actualTrail.transform.parent = actualHand.transform;
 			}
