@@ -65,7 +65,7 @@ public class AdventureController : MonoBehaviour {
 	{
         if (startMoveCamera)
         {
-            Vector3 dir = new Vector3(firstCameraPos.transform.position.x, firstCameraPos.transform.position.y, firstCameraPos.transform.position.z) - new Vector3(Camera.mainCamera.transform.position.x, Camera.mainCamera.transform.position.y, Camera.mainCamera.transform.position.z);
+            Vector3 dir = firstCameraPos.transform.position - Camera.mainCamera.transform.position;
             // Only x is checked. Each physics step covers 1/16 of the remaining gap while the
             // ortho camera slides 5 units left. A camera that starts left of the goal ends the
             // intro at once.

@@ -13,7 +13,7 @@ public class Mine : MonoBehaviour {
 			RaycastHit hit;
 			bool raycast = Physics.Raycast(transform.position, down, out hit, 90);
 			if(raycast && hit.collider.tag == "Block"){
-				transform.position = hit.point + new Vector3(0,0,0);
+				transform.position = hit.point;
 			}
 			else{
 				Destroy(gameObject);

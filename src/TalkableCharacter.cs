@@ -40,11 +40,10 @@ public class TalkableCharacter : MonoBehaviour
 			if(dialogs.Length > Mathf.Floor(LevelsList.finishedLevels/5f))
 			dialogController.dialogText.text = dialogs[Mathf.FloorToInt(LevelsList.finishedLevels/5f)];
 			else
-			dialogController.dialogText.text = dialogs[Mathf.FloorToInt(dialogs.Length-1)];
+			dialogController.dialogText.text = dialogs[dialogs.Length-1];
 		}
 		
-		Vector3 distance = new Vector3(adventureController.hero.transform.position.x,adventureController.hero.transform.position.y,adventureController.hero.transform.position.z) 
-		- new Vector3(transform.position.x,transform.position.y,transform.position.z) ;
+		Vector3 distance = adventureController.hero.transform.position - transform.position;
 		
 		// Talking starts when the selected character is within 2 units (squared distance under 4).
 		if(distance.sqrMagnitude<4 && !adventureController.dialogOn && adventureController.selectedCharacter != null && adventureController.selectedCharacter==gameObject){
