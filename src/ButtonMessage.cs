@@ -81,8 +81,7 @@ public class ButtonMessage : MonoBehaviour {
 	   // A null or empty target list means the message goes to this object's own scripts.
 	   if ( targets == null || targets.Length == 0)
 	   {
-		   	GameObject[] t = { gameObject };
-			targets = t;
+			targets = new GameObject[] { gameObject };
 	   }
 
 		// The main camera is tried first. The GUI Camera lookup below runs only when the camera is

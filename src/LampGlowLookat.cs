@@ -19,8 +19,7 @@ public class LampGlowLookat : MonoBehaviour {
 	void Update () {
 		// Only the yaw follows the camera. Pitch and roll keep their starting values, so the glow
 		// turns about its vertical axis.
-		var temp = Quaternion.LookRotation(_camera.position - baseLocation);
-		Vector3 tempEulers = temp.eulerAngles;
+		Vector3 tempEulers = Quaternion.LookRotation(_camera.position - baseLocation).eulerAngles;
 		tempEulers.x = baseEulers.x;
 		tempEulers.z = baseEulers.z;
 		_transform.rotation = Quaternion.Euler(tempEulers);
