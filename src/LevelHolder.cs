@@ -65,7 +65,7 @@ public class LevelHolder : MonoBehaviour {
 				aluminiumLockedText.gameObject.SetActiveRecursively(true);
 			}
 			// Shows the stars still missing, e.g. 9 needed with 6 collected shows 3.
-			aluminiumLockedText.text = string.Empty + (neededAluminium - LevelsController.sumOfAluminium) + string.Empty;
+			aluminiumLockedText.text = (neededAluminium - LevelsController.sumOfAluminium).ToString();
 		}
 		else{
 			aluminiumLockedText.text = string.Empty;

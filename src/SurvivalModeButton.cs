@@ -37,7 +37,7 @@ public class SurvivalModeButton : MonoBehaviour {
 		else
 		{
 			// Shows how many more are needed, e.g. neededNum 20 with 14 collected displays "6".
-			needMoreAlu.text = string.Empty + (neededNum-LevelsController.sumOfAluminium) + string.Empty;
+			needMoreAlu.text = (neededNum-LevelsController.sumOfAluminium).ToString();
 		}
 	}
 }
