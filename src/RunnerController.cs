@@ -138,15 +138,15 @@ public class RunnerController : MonoBehaviour
 
 		float aspect = ((float)Screen.width)/((float)Screen.height);
 		
-		float temp = 0.04f;//swipe sensitivity
+		float swipeThresholdY = 0.04f;//swipe sensitivity
 		// The horizontal threshold is divided by aspect, so a swipe needs about the same physical
 		// distance on both axes. For example, at 16:9 it is 0.07/1.78 ≈ 0.039 of the width.
-		float temp2 = 0.04f/aspect;
+		float swipeThresholdX = 0.04f/aspect;
 
 		if(aspect > 1.6f)
 		{
-			temp = 0.07f;
-			temp2 = 0.07f/aspect;
+			swipeThresholdY = 0.07f;
+			swipeThresholdX = 0.07f/aspect;
 		}
 
 		// keyAlreadyDown is set by actions that must ignore the still-held key. It clears only
@@ -256,7 +256,7 @@ public class RunnerController : MonoBehaviour
 				// The distance is measured from the last anchor, which is reset after each
 				// recognised swipe. Only one direction fires per drag until release. Vertical is
 				// checked first, so diagonals count as up or down.
-				if( startMouseY/Screen.height - Input.mousePosition.y/Screen.height < -temp )
+				if( startMouseY/Screen.height - Input.mousePosition.y/Screen.height < -swipeThresholdY )
 				{
 					longSwipeDone = true;
 					longSwipeDirection = new Vector3(0, 1, 0);
@@ -265,7 +265,7 @@ public class RunnerController : MonoBehaviour
 					swipeUpRotator = true;
 					alreadySwiped = true;
 				}
-				else if( startMouseY/Screen.height - Input.mousePosition.y/Screen.height > temp )
+				else if( startMouseY/Screen.height - Input.mousePosition.y/Screen.height > swipeThresholdY )
 				{
 					
 					longSwipeDone = true;
@@ -275,7 +275,7 @@ public class RunnerController : MonoBehaviour
 					swipeDownRotator = true;
 					alreadySwiped = true;
 				}
-				else if( startMouseX/Screen.width - Input.mousePosition.x/Screen.width < -temp2 )
+				else if( startMouseX/Screen.width - Input.mousePosition.x/Screen.width < -swipeThresholdX )
 				{
 					longSwipeDone = true;
 					longSwipeDirection = new Vector3(1, 0.2f, 0);
@@ -284,7 +284,7 @@ public class RunnerController : MonoBehaviour
 					swipeRightRotator = true;
 					alreadySwiped = true;
 				}
-				else if( startMouseX/Screen.width - Input.mousePosition.x/Screen.width > temp2 )
+				else if( startMouseX/Screen.width - Input.mousePosition.x/Screen.width > swipeThresholdX )
 				{
 					longSwipeDone = true;
 					longSwipeDirection = new Vector3(-1, 0.2f, 0);
@@ -299,28 +299,28 @@ public class RunnerController : MonoBehaviour
 			
 			if(!isRotating)
 			{
-				if( startMouseY/Screen.height - Input.mousePosition.y/Screen.height < -temp )
+				if( startMouseY/Screen.height - Input.mousePosition.y/Screen.height < -swipeThresholdY )
 				{
 					swipeUp = true;
 					startMouseX = Input.mousePosition.x;
 					startMouseY = Input.mousePosition.y;
 					alreadySwiped = true;
 				}
-				else if( startMouseY/Screen.height - Input.mousePosition.y/Screen.height > temp )
+				else if( startMouseY/Screen.height - Input.mousePosition.y/Screen.height > swipeThresholdY )
 				{
 					swipeDown = true;
 					startMouseX = Input.mousePosition.x;
 					startMouseY = Input.mousePosition.y;
 					alreadySwiped = true;
 				}
-				else if( startMouseX/Screen.width - Input.mousePosition.x/Screen.width < -temp2 )
+				else if( startMouseX/Screen.width - Input.mousePosition.x/Screen.width < -swipeThresholdX )
 				{
 					swipeRight = true;
 					startMouseX = Input.mousePosition.x;
 					startMouseY = Input.mousePosition.y;
 					alreadySwiped = true;
 				}
-				else if( startMouseX/Screen.width - Input.mousePosition.x/Screen.width > temp2 )
+				else if( startMouseX/Screen.width - Input.mousePosition.x/Screen.width > swipeThresholdX )
 				{
 					swipeLeft = true;
 					
