@@ -492,14 +492,14 @@ public class RunnerController : MonoBehaviour
 			Vector3 down = transform.TransformDirection(Vector3.down);
 			
 			RaycastHit hitDown;
-			RaycastHit hitDown2;
+			RaycastHit hitDownFar;
 			
 
 			// Short ray (1.3) means standing on something. The long ray (9.2) only gates the extra
 			// downforce, so the character is pulled down when near the ground but not when falling
 			// from high.
 			bool foundDown = Physics.Raycast(transform.position,  down, out hitDown, 1.3f);
-			bool foundDown2 = Physics.Raycast(transform.position,  down, out hitDown2, 9.2f);
+			bool foundDownFar = Physics.Raycast(transform.position,  down, out hitDownFar, 9.2f);
 			
 			Vector3 forwardRay = transform.TransformDirection(Vector3.right);	
 			RaycastHit hitforward;
@@ -526,7 +526,7 @@ public class RunnerController : MonoBehaviour
 			RaycastHit hitbackGrabUp;
 			bool foundBackGrabUp = Physics.Raycast(transform.position + new Vector3(0, 1.3f, 0),  backRay, out hitbackGrabUp, 0.6f);
 
-			bool aboveBlock = false;
+			bool aboveSlide = false;
 
 			//wall running
 			if(isWallWalkingTime > Time.time)
@@ -583,7 +583,7 @@ public class RunnerController : MonoBehaviour
 
 				if(hitDown.collider.tag == "horizontalSlide")
 				{
-					aboveBlock = true;
+					aboveSlide = true;
 					fireParticle.enableEmission = true;
 				}
 				else
@@ -616,16 +616,16 @@ public class RunnerController : MonoBehaviour
 				isRotating = false;
 			}
 
-			float aboveVelocity = 1.1f;
+			float runSpeedFactor = 1.1f;
 
 			if(isSurvival)
 			{
-				aboveVelocity = 1.1f;
+				runSpeedFactor = 1.1f;
 			}
 
-			if(aboveBlock)
+			if(aboveSlide)
 			{
-				aboveVelocity = 1.2f;
+				runSpeedFactor = 1.2f;
 			}
 			
 
@@ -936,7 +936,7 @@ public class RunnerController : MonoBehaviour
 			// Rotated or slide surface, and cleared by the jump or a button release.
 			if(foundDown && !isStartJumping) //find ground and fix it
 			{
-				if(hitDown.collider.tag == "Block" || hitDown.collider.tag == "Rotated" || aboveBlock)
+				if(hitDown.collider.tag == "Block" || hitDown.collider.tag == "Rotated" || aboveSlide)
 				{
 					jumpTime = 0;
 					isStartJumping = true;
@@ -1070,12 +1070,12 @@ public class RunnerController : MonoBehaviour
 				}
 				else if(foundDown)
 				{
-					rigidbody.velocity = new Vector3(13*leftXmod*aboveVelocity,rigidbody.velocity.y,0);
+					rigidbody.velocity = new Vector3(13*leftXmod*runSpeedFactor,rigidbody.velocity.y,0);
 				}
 
 				//add downforce
 
-				if(foundDown2 && jumpTime == 0)
+				if(foundDownFar && jumpTime == 0)
 				{
 					rigidbody.AddForce(new Vector3(0, additionalGravity, 0));
 				}
@@ -1085,12 +1085,12 @@ public class RunnerController : MonoBehaviour
 			// On a horizontal slide the height is pinned to 0.8 above the surface. After a jump,
 			// ableToVerticalSlideRepos holds this off for 0.2 s so the snap does not cancel the
 			// jump.
-			if(aboveBlock && ableToVerticalSlideRepos < Time.time)
+			if(aboveSlide && ableToVerticalSlideRepos < Time.time)
 			{
 				transform.position = new Vector3(transform.position.x, hitDown.point.y  + 0.8f ,0);
 			}
 
-			if(aboveBlock && nextSlideSoundTime < Time.time)
+			if(aboveSlide && nextSlideSoundTime < Time.time)
 			{
 				GameController.PlaySound(slidingSound);
 				nextSlideSoundTime = Time.time + 0.2f;
@@ -1187,7 +1187,7 @@ public class RunnerController : MonoBehaviour
 			
 			
 			//start down arrow case
-			if(foundDown && !isDead && touchOverburn < 15 && isStartJumping && swipeDown && !aboveBlock)
+			if(foundDown && !isDead && touchOverburn < 15 && isStartJumping && swipeDown && !aboveSlide)
 			{
 				if(rollOffset < Time.time)
 				{
@@ -1319,7 +1319,7 @@ public class RunnerController : MonoBehaviour
 					animatedObject.animation.Play("rotate");
 				}
 				
-				else if(foundDown && !isRotating && !aboveBlock)
+				else if(foundDown && !isRotating && !aboveSlide)
 				{
 					if(hitDown.collider.tag == "Block" || hitDown.collider.tag == "Rotated" || hitDown.collider.tag =="Stairs")
 					{
@@ -1339,7 +1339,7 @@ public class RunnerController : MonoBehaviour
 						}
 					}
 				}
-				else if(aboveBlock)
+				else if(aboveSlide)
 				{
 					animatedObject.animation.Play("slide");
 				}
