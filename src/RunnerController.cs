@@ -64,7 +64,7 @@ public class RunnerController : MonoBehaviour
 	/// Ignores its radius argument and the incoming angle. The result is always center + (0, -1.5,
 	/// 0), since sin 180° = 0 and cos 180° = -1.
 	/// </summary>
-	Vector3 RandomCircle ( Vector3 center, float radius ){
+	Vector3 PointOnCircle ( Vector3 center, float radius ){
 		rotateAngle = 180;
 		radius = 1.5f;
 
@@ -980,7 +980,7 @@ public class RunnerController : MonoBehaviour
 				float radi = 1.75f;
 
 				// The orbit radius grows by one unit for every 3.5 units the anchor sits above the
-				// player. Note that RandomCircle overrides both radius and angle, always placing
+				// player. Note that PointOnCircle overrides both radius and angle, always placing
 				// the target 1.5 straight below the anchor.
 				float diff = (rotatorObject.transform.position.y - transform.position.y)/3.5f;
 
@@ -990,7 +990,7 @@ public class RunnerController : MonoBehaviour
 
 				// vel is recreated each step, so SmoothDamp carries no velocity between steps and
 				// acts as a fixed-rate pull toward the target.
-				transform.position = Vector3.SmoothDamp(transform.position,  RandomCircle( rotatorObject.transform.position, radi)  , ref vel, 0.06f);
+				transform.position = Vector3.SmoothDamp(transform.position,  PointOnCircle( rotatorObject.transform.position, radi)  , ref vel, 0.06f);
 			}
 			else if(isOnLadderCounter > 0 && wasOnTheFloor)
 			{
