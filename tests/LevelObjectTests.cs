@@ -29,7 +29,7 @@ public class LevelObjectTests : Scene {
 		Assert.True(bar == null && GameObject.Find("Spark(Clone)") && Host.played.Contains(pick));
 		Assert.Equal(1, GameController.numberOfBars);
 		Assert.Equal("spring", coil.playing);
-		Assert.Equal(30f, V(r).y);
+		Assert.Equal(30f, Velocity(r).y);
 		Host.Frame(120);
 		Assert.True(r == null && mine == null && GameObject.Find("Boom(Clone)"));
 		// Pushed back from the mine ahead.
@@ -46,7 +46,7 @@ public class LevelObjectTests : Scene {
 		Host.Frame(2);
 		Assert.True(mine == null && GameObject.Find("Boom(Clone)") && far == null && off == null);
 		Assert.All(bodies, b => Assert.True(b.velocity.x > 50));
-		Assert.Equal(new Vector3(5, 0, 0), P(drop));
+		Assert.Equal(new Vector3(5, 0, 0), Position(drop));
 	}
 
 	[Fact]
@@ -56,11 +56,11 @@ public class LevelObjectTests : Scene {
 		RunnerController r = Runner(0);
 		On<GripLadder>("Ladder", 7, 2.7f, 10, 2.2f);
 		Host.Frame(30);
-		Assert.True(P(r).x > 3 && Clip(r) == "ladder");
-		Assert.Equal(1f, P(r).y, 3);
-		Assert.Equal(10f, V(r).x);
+		Assert.True(Position(r).x > 3 && Clip(r) == "ladder");
+		Assert.Equal(1f, Position(r).y, 3);
+		Assert.Equal(10f, Velocity(r).x);
 		Host.Frame(50);
-		Assert.True(P(r).y < 0);
+		Assert.True(Position(r).y < 0);
 
 		// A belt to the left carries the runner facing left at 14, a ragdoll at 10.
 		Floor(40, 60);
@@ -69,7 +69,7 @@ public class LevelObjectTests : Scene {
 		r.direction = Dir.Left;
 		Rigidbody doll = Box("Ragdoll", 55, 0.5f).AddComponent<Rigidbody>();
 		Host.Frame(3);
-		Assert.Equal(-14f, V(r).x);
+		Assert.Equal(-14f, Velocity(r).x);
 		Assert.Equal(new Vector3(-10, 0, 0), doll.velocity);
 	}
 
@@ -81,33 +81,33 @@ public class LevelObjectTests : Scene {
 		On<SlidingPipe>("Slider", 1.2f, 5, 1.6f, 10);
 		Host.Frame(10);
 		// 15 x 1.25 a second up from the second step, against gravity's 33.
-		Assert.Equal((-33 * 10 + 18.75f * 9) * 0.02f, V(r).y, 3);
+		Assert.Equal((-33 * 10 + 18.75f * 9) * 0.02f, Velocity(r).y, 3);
 		Assert.Equal("wallRunRight", Clip(r));
 		r.transform.position = new Vector3(40, 5, 0);
 		r.rigidbody.velocity = new Vector3(10, 0, 0);
 		Host.Frame(20);
 		// Floating: lifted up to 4.2 and slowed a tenth a step.
-		Assert.True(V(r).y > 3 && V(r).x < 2);
+		Assert.True(Velocity(r).y > 3 && Velocity(r).x < 2);
 
 		// Held one unit before the slider, sliding down at 10 at most.
 		r.transform.position = new Vector3(0.5f, 5, 0);
 		Host.Frame(30);
-		Assert.Equal(0.2f, P(r).x, 3);
-		Assert.Equal(-10 - 33 * 0.02f, V(r).y, 3);
+		Assert.Equal(0.2f, Position(r).x, 3);
+		Assert.Equal(-10 - 33 * 0.02f, Velocity(r).y, 3);
 		// A tap slings it up at 15 and turns it, away from the slider.
 		Host.mouseButton = true;
 		Host.Frame();
-		Assert.Equal(15 - 33 * 0.02f, V(r).y, 3);
+		Assert.Equal(15 - 33 * 0.02f, Velocity(r).y, 3);
 		Assert.Equal(Dir.Left, r.direction);
 		Host.Frame(10);
-		Assert.True(P(r).x < -2);
+		Assert.True(Position(r).x < -2);
 		// And the other way, from a slider behind it.
 		Host.mouseButton = false;
 		r.transform.position = new Vector3(2.9f, 5, 0);
 		Host.Frame(30);
 		Host.mouseButton = true;
 		Host.Frame(11);
-		Assert.True(r.direction == Dir.Right && P(r).x > 4);
+		Assert.True(r.direction == Dir.Right && Position(r).x > 4);
 	}
 
 	[Fact]
@@ -121,9 +121,9 @@ public class LevelObjectTests : Scene {
 		Host.Frame(40);
 		// Hangs under the first grip; the other, entered on the way, is ignored.
 		Assert.True(r.rotatorObject == grip.gameObject && Clip(r) == "rotate");
-		Assert.Equal(4.5f, P(r).y, 1);
-		Assert.Equal(8 - 4 * Mathf.Sin(Time.time), P(swing).y, 4);
-		Assert.Equal(P(swing), line.GetPosition(0));
+		Assert.Equal(4.5f, Position(r).y, 1);
+		Assert.Equal(8 - 4 * Mathf.Sin(Time.time), Position(swing).y, 4);
+		Assert.Equal(Position(swing), line.GetPosition(0));
 		Assert.Equal(new Vector3(30, 20, 0), line.GetPosition(1));
 
 		// A swipe against its facing turns it; others throw it off, past the grip.
@@ -135,7 +135,7 @@ public class LevelObjectTests : Scene {
 		Host.axes["Vertical"] = 1;
 		Host.Frame(2);
 		Assert.False(r.isRotating);
-		Assert.Equal(new Vector3(0, 17 * 1.25f, 0), V(r));
+		Assert.Equal(new Vector3(0, 17 * 1.25f, 0), Velocity(r));
 	}
 
 	[Fact]

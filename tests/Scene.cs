@@ -34,8 +34,8 @@ public abstract class Scene {
 		return go;
 	}
 
-	protected static Vector3 V(Component c) { return c.rigidbody.velocity; }
-	protected static Vector3 P(Component c) { return c.transform.position; }
+	protected static Vector3 Velocity(Component c) { return c.rigidbody.velocity; }
+	protected static Vector3 Position(Component c) { return c.transform.position; }
 
 	protected static GameObject Prefab(string name) { return Host.Prefab(new GameObject(name)); }
 

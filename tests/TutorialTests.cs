@@ -38,18 +38,18 @@ public class TutorialTests : Scene {
 		Host.Frame(9);
 		Assert.True(e.tutorialMenu.active && Shown && spot == null);
 		// The game is held while the lesson is up.
-		Vector3 held = P(r);
+		Vector3 held = Position(r);
 		Host.axes["Vertical"] = -1;
 		Host.Frame(20);
 		Assert.True(Shown);
-		Assert.Equal(held, P(r));
+		Assert.Equal(held, Position(r));
 		Host.axes["Vertical"] = 1;
 		Host.Frame(2);
 		Assert.True(e == null && !e.tutorialMenu.active && !Shown);
 		// Then the runner makes that jump, the key released.
 		Host.axes["Vertical"] = 0;
 		Host.Frame(3);
-		Assert.True(V(r).y > 10 && P(r).y > held.y);
+		Assert.True(Velocity(r).y > 10 && Position(r).y > held.y);
 
 		// A tap lesson closes on a press and release, and opens a bounce window.
 		e = Lesson(r, Act.Tap);
